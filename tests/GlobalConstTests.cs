@@ -23,6 +23,7 @@ public class GlobalConstTests
     {
         Assert.True(Holds(GlobalConst.HaveCuter, "ZUMA 310D"));
         Assert.False(Holds(GlobalConst.HaveCuter, "HD58"));
+        Assert.True(Holds(GlobalConst.CutCMD_K144HSO, "K144HS0"));
         Assert.True(Holds(GlobalConst.Use58mm, "HD58"));
         Assert.False(Holds(GlobalConst.Use58mm, "HD80"));
         Assert.True(Holds(GlobalConst.DPI300, "KM-118S"));
