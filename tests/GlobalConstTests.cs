@@ -10,7 +10,7 @@ public class GlobalConstTests
         typeof(GlobalConst).GetFields(BindingFlags.Public | BindingFlags.Static);
 
     [Fact]
-    public void J1_AllPrinterHoldsOddlySpelledNamesAsSingleEntries()
+    public void AllPrinterHoldsOddlySpelledNamesAsSingleEntries()
     {
         Assert.True(Holds(GlobalConst.AllPrinter, "ZUMA 310D"));
         Assert.True(Holds(GlobalConst.AllPrinter, "PPTII-A(ETH)"));
@@ -19,7 +19,7 @@ public class GlobalConstTests
     }
 
     [Fact]
-    public void J2_ModelTraits()
+    public void ModelTraits()
     {
         Assert.True(Holds(GlobalConst.HaveCuter, "ZUMA 310D"));
         Assert.False(Holds(GlobalConst.HaveCuter, "HD58"));
@@ -31,7 +31,7 @@ public class GlobalConstTests
     }
 
     [Fact]
-    public void J3_ParameterSettingTemplate()
+    public void ParameterSettingTemplate()
     {
         Assert.True(Holds(GlobalConst.LPG4_ParameterSetting, "京麦S2"));
         Assert.False(Holds(GlobalConst.LPG4_ParameterSetting, "BEST G42D"));
@@ -39,7 +39,7 @@ public class GlobalConstTests
     }
 
     [Fact]
-    public void J4_ProtocolFamily()
+    public void ProtocolFamily()
     {
         Assert.True(Holds(GlobalConst.MPT8_Serial, "MPT8"));
         Assert.False(Holds(GlobalConst.MPT8_Serial, "MPT-II"));
@@ -49,7 +49,7 @@ public class GlobalConstTests
     }
 
     [Fact]
-    public void J5_ToolFunctions()
+    public void ToolFunctions()
     {
         Assert.True(Holds(GlobalConst.IsbtnFactorySetting, "DL-801P"));
         Assert.True(Holds(GlobalConst.IsbtnFactorySetting, "TP806"));
@@ -59,7 +59,7 @@ public class GlobalConstTests
     }
 
     [Fact]
-    public void J6_CodePageCommandSet()
+    public void CodePageCommandSet()
     {
         Assert.True(Holds(GlobalConst.ESC_PrinterList, "TP806"));
         Assert.False(Holds(GlobalConst.ESC_PrinterList, "HD58"));
@@ -70,7 +70,7 @@ public class GlobalConstTests
     }
 
     [Fact]
-    public void J7_BarcodeSupport()
+    public void BarcodeSupport()
     {
         Assert.True(Holds(GlobalConst.CapPDF417, "ZUMA 310D"));
         Assert.False(Holds(GlobalConst.CapPDF417, "HD58"));
@@ -79,7 +79,7 @@ public class GlobalConstTests
     }
 
     [Fact]
-    public void J8_FirmwareUpdate()
+    public void FirmwareUpdate()
     {
         Assert.True(Holds(GlobalConst.DFU_Command, "HD58"));
         Assert.False(Holds(GlobalConst.DFU_Command, "MPD2"));
@@ -90,7 +90,7 @@ public class GlobalConstTests
     }
 
     [Fact]
-    public void R1_EveryListIsEmptyOrEndsWithComma()
+    public void EveryListIsEmptyOrEndsWithComma()
     {
         foreach (var field in Lists())
         {
@@ -100,7 +100,7 @@ public class GlobalConstTests
     }
 
     [Fact]
-    public void R2_JoinedListsHoldEveryEntryOfTheirParts()
+    public void JoinedListsHoldEveryEntryOfTheirParts()
     {
         var joins = new (string Joined, string[] Parts)[]
         {
@@ -131,7 +131,7 @@ public class GlobalConstTests
     }
 
     [Fact]
-    public void R3_EveryCutterModelIsSpelledAsInAllPrinter()
+    public void EveryCutterModelIsSpelledAsInAllPrinter()
     {
         foreach (var model in GlobalConst.HaveCuter.Split(',', StringSplitOptions.RemoveEmptyEntries))
             Assert.True(Holds(GlobalConst.AllPrinter, model), model);
